@@ -1,0 +1,49 @@
+using System;
+using q5makewrapper1Lib;
+using stubs;
+
+class Program
+{
+    static int Main(string[] args)
+    {
+        if (args.Length < 2)
+        {
+            Console.Error.WriteLine("usage: example <file.pro> <toolkit folder>");
+            return 2;
+        }
+        QMakeWrapperServer server = new QMakeWrapperServer();
+        QMakeWrapper control = server;
+        control.destroyed_1 += () => Console.WriteLine("event destroyed_1");
+        control.objectNameChanged += name => Console.WriteLine("event objectNameChanged: " + name);
+        control.customContextMenuRequested += point => Console.WriteLine("event customContextMenuRequested: " + point.x + ", " + point.y);
+
+        control.setQtDir(args[1]);
+        if (!control.readFile(args[0]))
+        {
+            Console.Error.WriteLine("cannot read " + args[0]);
+            return 1;
+        }
+        Console.WriteLine("read " + args[0]);
+        Console.WriteLine("isValid: " + control.isValid());
+        Console.WriteLine("isFlat: " + control.isFlat());
+        Console.WriteLine("sources: " + string.Join(" ", control.sourceFiles()));
+        Console.WriteLine("headers: " + string.Join(" ", control.headerFiles()));
+        Console.WriteLine("forms: " + string.Join(" ", control.formFiles()));
+        Console.WriteLine("resources: " + string.Join(" ", control.resourceFiles()));
+
+        control.setWindowTitle("sample");
+        control.setDisabled(true);
+        control.hide();
+        Console.WriteLine("title: " + server.Title + ", enabled: " + server.Enabled + ", visible after hide: " + server.Visible);
+        control.show();
+        control.raise();
+        Console.WriteLine("visible after show: " + server.Visible + ", raised: " + server.Raised);
+        stdole.IPictureDisp picture = control.grab(new QRect { left = 10, top = 20, right = 110, bottom = 70 });
+        Console.WriteLine("grab: " + picture.Width + " x " + picture.Height);
+
+        server.SetObjectName("wrapper");
+        server.RightClick(new QPoint { x = 5, y = 7 });
+        Console.WriteLine("close: " + control.close());
+        return 0;
+    }
+}
