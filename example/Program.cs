@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using q5makewrapper1Lib;
 using stubs;
 
@@ -44,6 +45,19 @@ class Program
         server.SetObjectName("wrapper");
         server.RightClick(new QPoint { x = 5, y = 7 });
         Console.WriteLine("close: " + control.close());
+
+        // The engine's types are embedded in the stand-in, so the engine is reached late-bound.
+        VCProjectEngineStandIn engine = new VCProjectEngineStandIn();
+        Type engineInterface = engine.GetType().GetInterface("Microsoft.VisualStudio.VCProjectEngine.VCProjectEngine");
+        object events = engineInterface.GetProperty("Events").GetValue(engine);
+        EventInfo itemPropertyChange = events.GetType().GetEvent("ItemPropertyChange");
+        itemPropertyChange.AddEventHandler(events, Delegate.CreateDelegate(itemPropertyChange.EventHandlerType, typeof(Program), nameof(OnItemPropertyChange)));
+        ((VCProjectEngineEventsStandIn)events).SetItemProperty("main.cpp", "VCCLCompilerTool", 7);
         return 0;
+    }
+
+    static void OnItemPropertyChange(object item, object tool, int propertyID)
+    {
+        Console.WriteLine("event ItemPropertyChange: item " + item + ", tool " + tool + ", property " + propertyID);
     }
 }
