@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using q5makewrapper1Lib;
 
 namespace q5makewrapper1Lib
 {
@@ -9,24 +8,24 @@ namespace q5makewrapper1Lib
     /// <summary>
     /// Supports a source interface ('IQMakeWrapperEvents') and calling sink events using a callback method.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public sealed class IQMakeWrapperEvents_SinkHelper : q5makewrapper1Lib.IQMakeWrapperEvents
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class IQMakeWrapperEvents_SinkHelper : IQMakeWrapperEvents
     {
         /// <summary>
         /// Holds a delegate for the destroyed_1 method specified in source interface 'q5makewrapper1Lib.IQMakeWrapperEvents'.
         /// </summary>
-        public q5makewrapper1Lib.IQMakeWrapperEvents_destroyed_1EventHandler m_destroyed_1Delegate;
+        public IQMakeWrapperEvents_destroyed_1EventHandler m_destroyed_1Delegate;
 
         /// <summary>
         /// Holds a delegate for the objectNameChanged method specified in source interface 'q5makewrapper1Lib.IQMakeWrapperEvents'.
         /// </summary>
-        public q5makewrapper1Lib.IQMakeWrapperEvents_objectNameChangedEventHandler m_objectNameChangedDelegate;
+        public IQMakeWrapperEvents_objectNameChangedEventHandler m_objectNameChangedDelegate;
 
         /// <summary>
         /// Holds a delegate for the customContextMenuRequested method specified in source interface 'q5makewrapper1Lib.IQMakeWrapperEvents'.
         /// </summary>
-        public q5makewrapper1Lib.IQMakeWrapperEvents_customContextMenuRequestedEventHandler m_customContextMenuRequestedDelegate;
+        public IQMakeWrapperEvents_customContextMenuRequestedEventHandler m_customContextMenuRequestedDelegate;
 
         /// <summary>
         /// Holds the connection point cookie value.
@@ -42,34 +41,28 @@ namespace q5makewrapper1Lib
             // raising a NullReferenceException on the native callback thread.
             if (m_destroyed_1Delegate != null)
                 m_destroyed_1Delegate();
-            else
-                return;
         }
 
         /// <summary>
         /// This method is called by the event delegate stub.
         /// </summary>
-        public void objectNameChanged(string a)
+        public void objectNameChanged(string p_objectName)
         {
             // The name string is passed through unchanged; it may be null if the native side sends
             // a null BSTR.
             if (m_objectNameChangedDelegate != null)
-                m_objectNameChangedDelegate(a);
-            else
-                return;
+                m_objectNameChangedDelegate(p_objectName);
         }
 
         /// <summary>
         /// This method is called by the event delegate stub.
         /// </summary>
-        public void customContextMenuRequested(q5makewrapper1Lib.QPoint a)
+        public void customContextMenuRequested(QPoint p_pos)
         {
             // QPoint arrives by value, so a handler cannot change the point seen by the native
             // object.
             if (m_customContextMenuRequestedDelegate != null)
-                m_customContextMenuRequestedDelegate(a);
-            else
-                return;
+                m_customContextMenuRequestedDelegate(p_pos);
         }
         #region Constructor
 
